@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine's statics, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the game as the example does, with a settings file of its own, and keeps what it prints.</summary>
+public abstract class GameTest : IDisposable
+{
+	protected StringWriter printed = new StringWriter();
+	readonly TextWriter console = Console.Out;
+
+	protected GameTest()
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "board-tests-playerprefs.txt");
+		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
+		File.Delete(prefs);
+		Console.SetOut(printed);
+		Program.Start(1);
+	}
+
+	/// <summary>Runs the commands as typed in the example and returns the last screen.</summary>
+	protected static string Do(params string[] commands)
+	{
+		string screen = string.Empty;
+		foreach (string command in commands)
+		{
+			screen = Program.Command(command);
+		}
+		return screen;
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+	}
+}

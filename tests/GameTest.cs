@@ -32,6 +32,21 @@ public abstract class GameTest : IDisposable
 		return screen;
 	}
 
+	/// <summary>Leaves on the board only as many pieces of the side as pads are given, standing on them.</summary>
+	protected static void Place(string side, params int[] pads)
+	{
+		int i = 0;
+		foreach (GameObject piece in Engine.objects.FindAll(go => go.name == side))
+		{
+			piece.SetActive(i < pads.Length);
+			if (i < pads.Length)
+			{
+				piece.transform.position = Scenes.PadPosition(pads[i]) + new Vector3(0, 1, 0);
+			}
+			i++;
+		}
+	}
+
 	public void Dispose()
 	{
 		Console.SetOut(console);

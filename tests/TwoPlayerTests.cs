@@ -44,7 +44,7 @@ public class TwoPlayerTests : GameTest
 
 		Assert.Contains(" 0:.\n", Do("tap Pad5"));
 		Assert.Contains(" 0:.*\n", Do("tap Pad1"));
-		Assert.Contains(" 0:.\n", Do("tap Pad9"));
+		Assert.Contains(" 0:.\n", Do("tap Pad5"));
 		screen = Do("tap Pad1", "tap Pad0");
 		Assert.Contains(" 0:1\n 1:. ", screen);
 		Assert.Contains("text Turn1: \ntext Turn2: Playing\n", screen);

@@ -32,12 +32,7 @@ public class iTween : MonoBehaviour
 	/// <summary>Grows the scale by amount and brings it back.</summary>
 	public static void PunchScale(GameObject target, Vector3 amount, float time)
 	{
-		iTween t = Launch(target, "punch", time);
-		if (t.to.x == 0 && t.to.y == 0 && t.to.z == 0)
-		{
-			t.from = target.transform.localScale;
-		}
-		t.to = amount;
+		Launch(target, "punch", time).to = amount;
 	}
 
 	public static void AudioTo(GameObject target, float volume, float pitch, float time)
@@ -48,7 +43,7 @@ public class iTween : MonoBehaviour
 		t.to = new Vector3(volume, pitch, 0);
 	}
 
-	/// <summary>One running tween of a kind per object: a new call restarts it.</summary>
+	/// <summary>One running tween of a kind per object: a new call restarts it, and a punch keeps the scale it started from.</summary>
 	static iTween Launch(GameObject target, string type, float time)
 	{
 		iTween t = null;
@@ -64,6 +59,7 @@ public class iTween : MonoBehaviour
 		{
 			t = target.AddComponent<iTween>();
 			t.type = type;
+			t.from = target.transform.localScale;
 		}
 		t.start = Engine.time;
 		t.time = time;

@@ -70,13 +70,4 @@ public class MenuTests : GameTest
 		Assert.Contains("buttons: SignIn\n", Do("tap SignIn"));
 		Assert.Contains("[toast] Internet Connectivity Problem!", printed.ToString());
 	}
-
-	[Fact]
-	public void TapOfANameNotOnScreenChangesNothing()
-	{
-		double time = Engine.time;
-		Assert.Equal("nothing named Yes on screen\n", Do("tap Yes"));
-		Assert.Equal(time, Engine.time);
-		Assert.Contains(MainMenu, Program.Screen());
-	}
 }

@@ -8,6 +8,8 @@ public class PlayerInput : MonoBehaviour {
 
 	private bool isPlayerSelected;
 	public GameObject goPlayerSelected;
+	// Taps are ignored while a piece jumps, so the jump keeps its piece.
+	private bool isJumping;
 
 	public int whoIsPlaying;
 
@@ -46,7 +48,7 @@ public class PlayerInput : MonoBehaviour {
 			Application.LoadLevel ("Multiplayer");
 		}
 
-		if (Input.GetMouseButtonDown (0)) {
+		if (Input.GetMouseButtonDown (0) && !isJumping) {
 
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
@@ -113,12 +115,14 @@ public class PlayerInput : MonoBehaviour {
 			ChangeTurn ();
 			
 		} else {
+			isJumping = true;
 							
 			iTween.MoveTo (goPlayerSelected, iTween.Hash ("x", MyGameManager._instance.midPad.transform.position.x, "z", MyGameManager._instance.midPad.transform.position.z, "time", 0.5F));
 			yield return new WaitForSeconds (0.5f);
 
 			iTween.MoveTo (goPlayerSelected, iTween.Hash ("x", pad.transform.position.x, "z", pad.transform.position.z, "time", 0.5F));
 			yield return new WaitForSeconds (0.5f);
+			isJumping = false;
 
 			// After a jump the same player keeps the turn while another capture is available, and
 			// the moves are recomputed from the landing pad.

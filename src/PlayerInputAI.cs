@@ -7,6 +7,8 @@ public class PlayerInputAI : MonoBehaviour {
 
 	private bool isPlayerSelected;
 	public GameObject goPlayerSelected;
+	// Taps are ignored while a piece jumps, so the jump keeps its piece.
+	private bool isJumping;
 
 	public int whoIsPlaying;
 
@@ -50,7 +52,7 @@ public class PlayerInputAI : MonoBehaviour {
 			Application.LoadLevel ("Multiplayer");
 		}
 
-		if (Input.GetMouseButtonDown (0)) {
+		if (Input.GetMouseButtonDown (0) && !isJumping) {
 
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
@@ -110,12 +112,14 @@ public class PlayerInputAI : MonoBehaviour {
 			ChangeTurn ();
 			
 		} else {
+			isJumping = true;
 
 			iTween.MoveTo (goPlayerSelected, iTween.Hash ("x", MyGameManagerAI._instance.midPad.transform.position.x, "z", MyGameManagerAI._instance.midPad.transform.position.z, "time", 0.5F));
 			yield return new WaitForSeconds (0.5f);
 
 			iTween.MoveTo (goPlayerSelected, iTween.Hash ("x", pad.transform.position.x, "z", pad.transform.position.z, "time", 0.5F));
 			yield return new WaitForSeconds (0.5f);
+			isJumping = false;
 
 			// While more captures are available the human keeps the turn and the new moves are
 			// shown.

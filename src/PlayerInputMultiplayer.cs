@@ -11,6 +11,8 @@ public class PlayerInputMultiplayer : MonoBehaviour {
 
 	private bool isPlayerSelected;
 	public GameObject goPlayerSelected;
+	// Taps are ignored while a piece jumps, so the jump keeps its piece.
+	private bool isJumping;
 
 	private void Awake () {
 		_instance = this;
@@ -35,7 +37,7 @@ public class PlayerInputMultiplayer : MonoBehaviour {
 			Application.LoadLevel ("Multiplayer");
 		}
 
-		if (Input.GetMouseButtonDown (0) && MyMultiplayer._instance.isMyTurn) {
+		if (Input.GetMouseButtonDown (0) && !isJumping && MyMultiplayer._instance.isMyTurn) {
 
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
@@ -90,12 +92,14 @@ public class PlayerInputMultiplayer : MonoBehaviour {
 			ChangeTurn ();
 
 		} else {
+			isJumping = true;
 
 			iTween.MoveTo (goPlayerSelected, iTween.Hash ("x", MyGameManagerMultiplayer._instance.midPad.transform.position.x, "z", MyGameManagerMultiplayer._instance.midPad.transform.position.z, "time", 0.5F));
 			yield return new WaitForSeconds (0.5f);
 
 			iTween.MoveTo (goPlayerSelected, iTween.Hash ("x", pad.transform.position.x, "z", pad.transform.position.z, "time", 0.5F));
 			yield return new WaitForSeconds (0.5f);
+			isJumping = false;
 
 			if (!CheckMoreEnemies (goPlayerSelected)) {
 				ChangeTurn ();

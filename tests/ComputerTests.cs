@@ -9,14 +9,6 @@ public class ComputerTests : GameTest
 		PlayerInputAI._instance.whoIsPlaying = 1;
 	}
 
-	/// <summary>A tap of one frame, so the next one can come while the computer still thinks.</summary>
-	static void TapNow(string name)
-	{
-		Transform t = GameObject.Find(name).transform;
-		Input.Tap(t.position.x, t.position.z);
-		Engine.Frame();
-	}
-
 	[Fact]
 	public void TheComputerPicksFirstAndThePlayerBrowsesPastItsPick()
 	{
@@ -73,6 +65,16 @@ public class ComputerTests : GameTest
 		Assert.Contains(" 17:1 18:1 ", screen);
 		Assert.Contains("text Score2: 1\n", screen);
 		Assert.Contains("text Turn1: Playing\n", screen);
+	}
+
+	[Fact]
+	public void ATapDuringAJumpLeavesTheJumpingPiece()
+	{
+		StartGame();
+		string screen = TapDuringAJump("Player1", "Player2");
+		Assert.Contains(" 0:.\n 1:. 2:. 3:. 4:. 5:1 ", screen);
+		Assert.Contains(" 17:1 ", screen);
+		Assert.Contains("text Score1: 1\n", screen);
 	}
 
 	[Fact]

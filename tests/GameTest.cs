@@ -32,6 +32,25 @@ public abstract class GameTest : IDisposable
 		return screen;
 	}
 
+	/// <summary>A tap of one frame, so the next one can come while a piece still moves or the computer still thinks.</summary>
+	protected static void TapNow(string name)
+	{
+		Transform t = GameObject.Find(name).transform;
+		Input.Tap(t.position.x, t.position.z);
+		Engine.Frame();
+	}
+
+	/// <summary>The side's piece on pad 1 jumps the other side's piece on pad 0 to pad 5, and its piece on pad 17 is tapped during the jump.</summary>
+	protected static string TapDuringAJump(string side, string other)
+	{
+		Place(side, 1, 17);
+		Place(other, 0, 22);
+		TapNow("Pad1");
+		TapNow("Pad5");
+		TapNow("Pad17");
+		return Do("wait 0");
+	}
+
 	/// <summary>Leaves on the board only as many pieces of the side as pads are given, standing on them.</summary>
 	protected static void Place(string side, params int[] pads)
 	{

@@ -80,6 +80,16 @@ public class OnlineTests : GameTest
 	}
 
 	[Fact]
+	public void ATapDuringAJumpLeavesTheJumpingPiece()
+	{
+		StartMatch();
+		string screen = TapDuringAJump("Player2", "Player1");
+		Assert.Contains(" 0:.\n 1:. 2:. 3:. 4:. 5:2 ", screen);
+		Assert.Contains(" 17:2 ", screen);
+		Assert.Contains("text Turn1: Playing\n", screen);
+	}
+
+	[Fact]
 	public void TwelveCapturesShowVictoryOrDefeatThenPlayAgainAndMenu()
 	{
 		StartMatch();

@@ -100,6 +100,16 @@ public class TwoPlayerTests : GameTest
 	}
 
 	[Fact]
+	public void ATapDuringAJumpLeavesTheJumpingPiece()
+	{
+		StartGame();
+		string screen = TapDuringAJump("Player1", "Player2");
+		Assert.Contains(" 0:.\n 1:. 2:. 3:. 4:. 5:1 ", screen);
+		Assert.Contains(" 17:1 ", screen);
+		Assert.Contains("text Turn2: Playing\n", screen);
+	}
+
+	[Fact]
 	public void GameOverAtExactlyTwelveCapturesThenPlayAgainAndMenu()
 	{
 		StartGame();

@@ -99,6 +99,11 @@ public class AILogic : MonoBehaviour {
 		}
 	}
 	void Move () {
+		// A blocked computer passes the turn back.
+		if (AIPlayersWhoCanMove.Count==0) {
+			ChangeTurn();
+			return;
+		}
 		AIPlayerSelected = AIPlayersWhoCanMove[UnityEngine.Random.RandomRange(0,AIPlayersWhoCanMove.Count)];
 		MyGameManagerAI._instance.ClearMoveEmpty();
 		ClearAll();

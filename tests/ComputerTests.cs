@@ -68,6 +68,17 @@ public class ComputerTests : GameTest
 	}
 
 	[Fact]
+	public void TheTurnComesBackWhenTheComputerCannotMove()
+	{
+		StartGame();
+		Place("Player1", 9, 18, 24, 1, 19, 23, 5);
+		Place("Player2", 17);
+		string screen = Do("tap Pad5", "tap Pad0");
+		Assert.Contains(" 17:2 ", screen);
+		Assert.Contains("text Turn1: Playing\n", screen);
+	}
+
+	[Fact]
 	public void ATapDuringAJumpLeavesTheJumpingPiece()
 	{
 		StartGame();

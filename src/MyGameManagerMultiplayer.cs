@@ -713,7 +713,7 @@ public class MyGameManagerMultiplayer : MonoBehaviour
                         byte[] b = System.BitConverter.GetBytes(num);
                         if (PlayMultiplayer._instance != null)
                         {
-                            PlayMultiplayer._instance.SendMessage(false, PlayMultiplayer._instance.parti[PlayMultiplayer._instance.enemyInt].ParticipantId, b);
+                            PlayMultiplayer._instance.SendMessage(true, PlayMultiplayer._instance.parti[PlayMultiplayer._instance.enemyInt].ParticipantId, b);
                         }
 
                         Destroy(go);

@@ -766,8 +766,8 @@ public class EventListner : MonoBehaviour
 		a+=10000;
 		float num =a;
 		byte[] byteArray = System.BitConverter.GetBytes(num);
-		// Sent unreliably, just like browse updates.
-		PlayMultiplayer._instance.SendMessage(false,PlayMultiplayer._instance.parti[PlayMultiplayer._instance.enemyInt].ParticipantId,byteArray);
+		// Sent reliably: unlike a browse update, the final pick is sent only once.
+		PlayMultiplayer._instance.SendMessage(true,PlayMultiplayer._instance.parti[PlayMultiplayer._instance.enemyInt].ParticipantId,byteArray);
 	}
 
 	void PlayLogic()

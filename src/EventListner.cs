@@ -223,6 +223,7 @@ public class EventListner : MonoBehaviour
 	IEnumerator Help()
 	{
 		Debug.Log("How to play");
+		HelpCounter=1;
 		goAllUI.SetActive(false);
 		goHelp3.SetActive(false);
 		goHelp2.SetActive(false);

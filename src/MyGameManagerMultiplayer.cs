@@ -734,7 +734,7 @@ public class MyGameManagerMultiplayer : MonoBehaviour
     /// Applies a capture reported by the opponent: credits their score and removes our piece with
     /// the given id.
     /// </summary>
-    public void DeleteMultiplayerPlayer(int pos)
+    public void DeleteMultiplayerPlayer(int iAm)
     {
         int max = players.Length;
 
@@ -759,7 +759,7 @@ public class MyGameManagerMultiplayer : MonoBehaviour
 
         foreach (WhoIsMoving w in wims)
         {
-            if(w.iAm == pos)
+            if(w.iAm == iAm)
             {
                 Destroy(w.gameObject);
                 break;

@@ -33,9 +33,7 @@ public class AILogic : MonoBehaviour {
 	 * Finds the AI players
 	 */
 	void FindAIPlayers () {
-		GameObject[] myPlayers = GameObject.FindGameObjectsWithTag("Player");
-		
-		foreach(var v in myPlayers){
+		foreach(var v in GameObject.FindGameObjectsWithTag("Player")){
 			// Only pieces tagged Player and named exactly "Player2" belong to the computer.
 			if (v.name=="Player2"){
 				AIPlayers.Add(v);
@@ -155,22 +153,17 @@ public class AILogic : MonoBehaviour {
 	}
 
 	bool CheckMoreEnemies (GameObject go) {
-		bool isAnotherMove = false;
 		FindMoreEnemies._instance.ClearMoveEmpty();
 		FindMoreEnemies._instance.FindMore(go);
 		
-		if (FindMoreEnemies._instance.moveEnemyPads.Count > 0){
-			isAnotherMove = true;
-		}
-		
-		return isAnotherMove;
+		return FindMoreEnemies._instance.moveEnemyPads.Count > 0;
 	}
 
 	void ChangeTurn(){
 		AIPlayerSelected = null;
 		MyGameManagerAI._instance.ClearMoveEmpty();
-		MyGameManagerAI._instance.tmPlayer1_playing.text = ("Playing");
-		MyGameManagerAI._instance.tmPlayer2_playing.text = (String.Empty);
+		MyGameManagerAI._instance.tmPlayer1_playing.text = "Playing";
+		MyGameManagerAI._instance.tmPlayer2_playing.text = String.Empty;
 		// Turn goes back to player 1.
 		PlayerInputAI._instance.whoIsPlaying = 1;
 	}

@@ -726,9 +726,8 @@ public class EventListner : MonoBehaviour
 	/// </summary>
 	public void RecData(float c)
 	{
-		int a=(int)c;
 		// The offset has to match SendData. An index outside ch throws here.
-		a-=9000;
+		int a=(int)c-9000;
 		if(PlayMultiplayer._instance.meInt==0)
 		{
 			srPlayer1.sprite=ch[a];
@@ -743,9 +742,7 @@ public class EventListner : MonoBehaviour
 	void SendData()
 	{
 		
-		int a=counter;
-		a+=9000;
-		float num =a;
+		float num =counter+9000;
 		// A 4-byte float in machine byte order. Both devices are assumed to share it, and small
 		// integers stay exact as floats.
 		byte[] byteArray = System.BitConverter.GetBytes(num);
@@ -755,17 +752,13 @@ public class EventListner : MonoBehaviour
 	}
 	public void RecDataDone(float c)
 	{
-		int a=(int)c;
 		// 10000+index marks the opponent's final pick. For example, 10002 means index 2.
-		a-=10000;
-		recIntEnemy=a;
+		recIntEnemy=(int)c-10000;
 	}
 	void SendDataDone()
 	{
 		
-		int a=counter;
-		a+=10000;
-		float num =a;
+		float num =counter+10000;
 		byte[] byteArray = System.BitConverter.GetBytes(num);
 		// Sent reliably: unlike a browse update, the final pick is sent only once.
 		PlayMultiplayer._instance.SendMessage(true,PlayMultiplayer._instance.parti[PlayMultiplayer._instance.enemyInt].ParticipantId,byteArray);

@@ -475,9 +475,7 @@ public class MyGameManagerMultiplayer : MonoBehaviour
 
     public void HideLines()
     {
-        LineRenderer[] lrs = FindObjectsOfType<LineRenderer>();
-
-        foreach (LineRenderer lr in lrs)
+        foreach (LineRenderer lr in FindObjectsOfType<LineRenderer>())
         {
             Destroy(lr.gameObject);
         }
@@ -686,11 +684,9 @@ public class MyGameManagerMultiplayer : MonoBehaviour
                     GameObject go = pad.go;
                     if (!find)
                     {
-                        int max = players.Length;
-
                         // Only the array length shrinks; the array is then refilled from tags when
                         // CheckEnemy next runs.
-                        players = new GameObject[max - 1];
+                        players = new GameObject[players.Length - 1];
 
                         if(go.name == "Player1")
                         {
@@ -704,12 +700,10 @@ public class MyGameManagerMultiplayer : MonoBehaviour
 
                         midPad = go.transform;
 
-                        int id = go.GetComponent<WhoIsMoving>().iAm;
-                        // Adding 5000 marks this id as a capture in the network message, keeping
-                        // it apart from other values the float can carry.
-                        id += 5000;
-                        // The id is sent as a 4-byte float, e.g. piece 3 is sent as 5003.0f.
-                        float num = (int)id;
+                        // Adding 5000 marks the piece's id as a capture in the network message,
+                        // keeping it apart from other values the float can carry. The value is sent
+                        // as a 4-byte float, e.g. piece 3 is sent as 5003.0f.
+                        float num = go.GetComponent<WhoIsMoving>().iAm + 5000;
                         byte[] b = System.BitConverter.GetBytes(num);
                         if (PlayMultiplayer._instance != null)
                         {
@@ -736,9 +730,7 @@ public class MyGameManagerMultiplayer : MonoBehaviour
     /// </summary>
     public void DeleteMultiplayerPlayer(int iAm)
     {
-        int max = players.Length;
-
-        players = new GameObject[max - 1];
+        players = new GameObject[players.Length - 1];
 
         // The opponent's index decides whose score goes up, matching the local player0/player1
         // counting.
@@ -755,9 +747,7 @@ public class MyGameManagerMultiplayer : MonoBehaviour
         tmPlayer0.text = string.Empty + player0_Score;
         tmPlayer1.text = string.Empty + player1_Score;
 
-        WhoIsMoving[] wims = FindObjectsOfType<WhoIsMoving>();
-
-        foreach (WhoIsMoving w in wims)
+        foreach (WhoIsMoving w in FindObjectsOfType<WhoIsMoving>())
         {
             if(w.iAm == iAm)
             {

@@ -146,16 +146,10 @@ public class PlayerInput : MonoBehaviour {
 
 		// The shared finder's list is cleared first so pads left from an earlier check cannot
 		// count.
-		bool isTherePads = false;
-
 		FindMoreEnemies._instance.ClearMoveEmpty ();
 		FindMoreEnemies._instance.FindMore (go);
 	
-		if (FindMoreEnemies._instance.moveEnemyPads.Count > 0) {
-			isTherePads = true;
-		}
-
-		return isTherePads;
+		return FindMoreEnemies._instance.moveEnemyPads.Count > 0;
 	}
 
 	//Change turns for playing

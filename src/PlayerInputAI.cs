@@ -141,16 +141,10 @@ public class PlayerInputAI : MonoBehaviour {
 	//Checking if after attack Player have any enemies around him
 	private bool CheckMoreEnemies (GameObject go) {
 
-		bool isTherePads = false;
-
 		FindMoreEnemies._instance.ClearMoveEmpty ();
 		FindMoreEnemies._instance.FindMore (go);
 
-		if (FindMoreEnemies._instance.moveEnemyPads.Count > 0) {
-			isTherePads = true;
-		}
-
-		return isTherePads;
+		return FindMoreEnemies._instance.moveEnemyPads.Count > 0;
 	}
 
 	//Change Turn for playing
